@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GamePlayer : MonoBehaviour
+{
+    public bool isGameStart;
+    public bool isFireEnable;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Screens
+{
+    public static void gotoScreen (string screenName)
+    {
+        Application.LoadLevel (screenName);
+    }
+}
