@@ -20,19 +20,14 @@ public static class Program
         GameObject music = new GameObject ("BgMusic");
         music.AddComponent<AudioSource> ();
         music.AddComponent<BgMusic> ();
-        GameObject sounds = new GameObject ("SoundManager") { tag = "SoundsManager" };
-        SoundManager soundManager = sounds.AddComponent<SoundManager> ();
-        soundManager.SoundsArray = new AudioSource[4];
-        for (int i = 0; i < 4; i++) {
-            soundManager.SoundsArray [i] = sounds.AddComponent<AudioSource> ();
-        }
-        Object.DontDestroyOnLoad (sounds);
+        Sounds ();
         Host.RunUntil (() => Application.loadedLevelName == Constant.scene.Main_Menu_Scene, 600);
         Debug.Log ("== Loaded " + Application.loadedLevelName + "; splash gone: " + (GameObject.Find ("Splash") == null));
 
         Application.LoadLevel (Constant.scene.Game_Play_Scene);
         Host.Frame ();
         Debug.Log ("== Scene 2: " + Application.loadedLevelName);
+        Sounds ();
         new GameObject ("tk2dCamera").AddComponent<Camera> ().transform.position = new Vector3 (0, 0, -10);
         GameObject rows = new GameObject ("Rows");
         rows.SetActive (false);
@@ -114,6 +109,16 @@ public static class Program
         child.transform.parent = parent.transform;
         child.transform.localPosition = localPosition;
         return child;
+    }
+
+    static void Sounds ()
+    {
+        GameObject sounds = new GameObject ("SoundManager") { tag = "SoundsManager" };
+        SoundManager soundManager = sounds.AddComponent<SoundManager> ();
+        soundManager.SoundsArray = new AudioSource[4];
+        for (int i = 0; i < 4; i++) {
+            soundManager.SoundsArray [i] = sounds.AddComponent<AudioSource> ();
+        }
     }
 
     static void Pointer (bool held, float x, float y)

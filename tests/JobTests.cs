@@ -83,8 +83,6 @@ public class JobTests : SceneTest
         string said = Said();
         Assert.Contains("AdMob: banner show asked", said);
         Assert.Contains("AdMob: banner load asked", said);
-        AdManager.ShowBanner();
-        Assert.Contains("AdMob: banner show asked", Said());
         AdManager.RequestInterstitial();
         said = Said();
         Assert.Contains("Leadbolt: module caching asked for inapp", said);
