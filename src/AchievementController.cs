@@ -52,8 +52,9 @@ public class AchievementController : MonoBehaviour
 	try {
 			Debug.Log("SignIn");
 		   // Authentication is asynchronous; the callback runs whether or not it succeeded, and
-		   // success is not checked before loading achievements.
+		   // achievements are loaded only after a success.
 		   Social.localUser.Authenticate(delegate(bool success) {
+		         if (!success) return;
 		         Debug.Log("Authenticated");  
 		         // Request loaded achievements, and register a callback for processing them
 		         Social.LoadAchievements(delegate(IAchievement[] achievements) {

@@ -15,14 +15,20 @@ public class Ad : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        // The session starts before the handlers are attached, and these handlers are never
-        // detached in this class.
+        // The session starts before the handlers are attached; OnDestroy detaches them.
         AppTrackerAndroid.startSession(AFW_API_KEY);
         AppTrackerAndroid.onModuleClosedEvent += onModuleClosedEvent;
         AppTrackerAndroid.onModuleFailedEvent += onModuleFailedEvent;
         AppTrackerAndroid.onModuleLoadedEvent += onModuleLoadedEvent;
         AppTrackerAndroid.onModuleCachedEvent += onModuleCachedEvent;
 	}
+
+    void OnDestroy() {
+        AppTrackerAndroid.onModuleClosedEvent -= onModuleClosedEvent;
+        AppTrackerAndroid.onModuleFailedEvent -= onModuleFailedEvent;
+        AppTrackerAndroid.onModuleLoadedEvent -= onModuleLoadedEvent;
+        AppTrackerAndroid.onModuleCachedEvent -= onModuleCachedEvent;
+    }
 
     void OnGUI() {
 

@@ -82,6 +82,7 @@ public class AdManager
     public static void RequestAdmobBanner()
     {
 		if (!AdsRemoved) {
+	         	if (bannerView != null) bannerView.Destroy();
 	         	bannerView = new BannerView(AdMob_BannerAd, AdSize.Banner,AdPosition.Top);
 	            AdRequest request = new AdRequest.Builder().Build();
 	            bannerView.LoadAd(request);
@@ -89,7 +90,7 @@ public class AdManager
 	    }
     public static void ShowAdmobBanner()
     {
-		if (!AdsRemoved) {
+		if (!AdsRemoved && bannerView != null) {
             Debug.Log("BannerShow");
                bannerView.Show();
 		}
@@ -143,6 +144,7 @@ public class AdManager
 
 	static void RequestAdMobInterstitial()
 	{
+       if (interstitial != null) interstitial.Destroy();
        interstitial = new InterstitialAd(AdMob_AllInterstitial);
        interstitial.AdFailedToLoad += AdFailedToLoad;
        interstitial.AdLoaded += AdLoaded;
@@ -176,7 +178,6 @@ public class AdManager
     static void AdFailedToLoad(object sender, AdFailedToLoadEventArgs e)
     {
         Debug.Log(" AdFailedToLoad .. " + e.Message);
-		RequestAdMobInterstitial();
     }
     static void AdLoaded(System.Object sender, System.EventArgs e)
     {

@@ -30,9 +30,10 @@ public class AnimatedMoveToPosition : MonoBehaviour {
 	}
 	void OnDisable(){
 		if (shouldResetOnDisable){
+			StopAllCoroutines();
 			iTween.Stop(gameObject);
-			// iTween is stopped first so a running tween cannot move the object again after the
-			// reset.
+			// The delayed start and iTween are stopped first so neither can move the object again
+			// after the reset.
 			transform.localPosition=positionOrignal;
 		}
 		

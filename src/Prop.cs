@@ -80,7 +80,6 @@ void Update () {
 			firHitIndex = 0;
 			gameObject.GetComponent<FadeInAndOutAnimation_Tk2dSprite>().setOrignal();
  			gameObject.GetComponent<FadeInAndOutAnimation_Tk2dSprite>().enabled = false;
- 			gameObject.GetComponent<tk2dSprite>().color = HitEffectColor;
  	}
  }
 

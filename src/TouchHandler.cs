@@ -105,9 +105,7 @@ public abstract class TouchHandler : MonoBehaviour {
 	{
 		if(cam != null)
 		{
-			// Casts from the raw screen position straight along +z, not through the camera, so it
-			// only lines up where screen and world coordinates match.
-			RaycastHit[] hit = Physics.RaycastAll(tapPosition,Vector3.forward,cam.far);
+			RaycastHit[] hit = Physics.RaycastAll(cam.ScreenPointToRay(tapPosition),cam.far);
 			if(hit.Length > 0)
 			{
 				GameObject[] gos = new GameObject[hit.Length];
@@ -184,10 +182,10 @@ public abstract class TouchHandler : MonoBehaviour {
 			//Touch ended
 			if(touchStarted || touchIsMoving)
 			{
-				// Reset runs before OnTouchEnd, so the handler always receives TouchNormal even
-				// after a long press.
-				ResetAllVarOnTouchEnd();
+				// OnTouchEnd runs before the reset, so the handler still receives TouchLong after a
+				// long press.
 				OnTouchEnd(currMousePos, duration,touchType);
+				ResetAllVarOnTouchEnd();
 			}
 		}
 	}

@@ -105,8 +105,7 @@ public abstract class TouchHandlerLeft : MonoBehaviour {
 	{
 		if(cam != null)
 		{
-			// Casts from the raw screen position straight along +z, not through the camera.
-			RaycastHit[] hit = Physics.RaycastAll(tapPosition,Vector3.forward,cam.far);
+			RaycastHit[] hit = Physics.RaycastAll(cam.ScreenPointToRay(tapPosition),cam.far);
 			if(hit.Length > 0)
 			{
 				GameObject[] gos = new GameObject[hit.Length];
@@ -178,10 +177,10 @@ public abstract class TouchHandlerLeft : MonoBehaviour {
 			//Touch ended
 			if(touchStarted || touchIsMoving)
 			{
-				// Reset runs before OnTouchEnd, so the handler always receives TouchNormal even
-				// after a long press.
-				ResetAllVarOnTouchEnd();
+				// OnTouchEnd runs before the reset, so the handler still receives TouchLong after a
+				// long press.
 				OnTouchEnd(currMousePos, duration,touchType);
+				ResetAllVarOnTouchEnd();
 			}
 		}
 	}

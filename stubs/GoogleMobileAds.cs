@@ -38,6 +38,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { Debug.Log("AdMob: banner load asked for " + adUnitId); }
         public void Show() { Debug.Log("AdMob: banner show asked"); }
         public void Hide() { Debug.Log("AdMob: banner hide asked"); }
+        public void Destroy() { Debug.Log("AdMob: banner destroyed for " + adUnitId); }
     }
 
     public class InterstitialAd
@@ -53,5 +54,6 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { Debug.Log("AdMob: interstitial load asked for " + adUnitId); }
         public bool IsLoaded() { return false; }
         public void Show() { Debug.Log("AdMob: interstitial show asked"); }
+        public void Destroy() { Debug.Log("AdMob: interstitial destroyed for " + adUnitId); }
     }
 }

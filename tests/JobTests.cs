@@ -44,11 +44,13 @@ public class JobTests : SceneTest
         Constant.mute = true;
         PlayerPrefs.SetInt("mute", 0);
         Host.Frame();
+        string said = Said();
+        AdManager.ShowInterstitial();
+        Assert.Contains("ModuleFailed", Said());
         Application.LoadLevel("MainMenu");
         Host.Frame();
 
         Assert.Equal(new[] { state, upsight, achievements, music }, Host.Objects);
-        string said = Said();
         Assert.Contains("AdMob: banner built for YOUR_ADMOB_BANNER_AD_UNIT_ID", said);
         Assert.Contains("AdMob: banner load asked", said);
         Assert.Contains("Tapjoy: connect asked", said);
@@ -58,8 +60,6 @@ public class JobTests : SceneTest
         Assert.DoesNotContain("app open", Said());
         Host.SendApplicationPause(false);
         Assert.Contains("Upsight: app open asked", Said());
-        AdManager.ShowInterstitial();
-        Assert.Contains("ModuleFailed", Said());
         Assert.IsType<PlayGamesPlatform>(Social.Active);
         Assert.False(Constant.mute);
         Assert.True(track.isPlaying);
@@ -73,14 +73,18 @@ public class JobTests : SceneTest
         new GameObject("Ad").AddComponent<Ad>();
         Host.Frame();
         Said();
+        AdManager.RequestBanner(true);
+        Assert.DoesNotContain("show asked", Said());
         AdManager.loadBanner();
-        Assert.Contains("AdMob: banner load asked", Said());
+        string said = Said();
+        Assert.Contains("AdMob: banner destroyed", said);
+        Assert.Contains("AdMob: banner load asked", said);
         AdManager.showAdmob();
         Assert.Contains("AdMob: banner show asked", Said());
         AdManager.hideAdmob();
         Assert.Contains("AdMob: banner hide asked", Said());
         AdManager.RequestBanner(true);
-        string said = Said();
+        said = Said();
         Assert.Contains("AdMob: banner show asked", said);
         Assert.Contains("AdMob: banner load asked", said);
         AdManager.RequestInterstitial();
@@ -222,19 +226,20 @@ public class JobTests : SceneTest
     [Fact]
     public void J8_DragLiftsFollowsAndClampsTheShip()
     {
-        TouchDrag drag = Ship<TouchDrag>(true);
+        EndSeen drag = Ship<EndSeen>(true);
         AssertDrags(drag.transform, drag.player);
         Pointer(true, 640, 1100);
         Pointer(true, 640, 1100);
         Assert.Equal(TouchHandler.ScreenTouchType.TouchLong, drag.TouchType);
         Pointer(false, 640, 1100);
+        Assert.Equal(TouchHandler.ScreenTouchType.TouchLong, drag.ended);
         Assert.Equal(TouchHandler.ScreenTouchType.TouchNormal, drag.TouchType);
 
         Assert.Equal(new Vector3(0, 0, 0), drag.ConvertScreenToWorld(new Vector3(540, 960, 10)));
         Assert.Same(drag.gameObject, drag.GetTouchedGameObj(new Vector3(720, 1260, 0)));
         Assert.Null(drag.GetTouchedGameObj(new Vector3(540, 960, 0)));
         GameObject marker = new GameObject("Marker");
-        marker.transform.position = new Vector3(540, 960, 5);
+        marker.transform.position = new Vector3(0, 0, 5);
         marker.AddComponent<Collider>();
         Assert.Equal(new[] { marker }, drag.GetTouchedGameObjs(new Vector3(540, 960, 0)));
         Assert.Null(drag.GetTouchedGameObjs(new Vector3(10, 10, 0)));
@@ -243,8 +248,36 @@ public class JobTests : SceneTest
     [Fact]
     public void J8_DragLeftDoesTheSame()
     {
-        TouchDragLeft drag = Ship<TouchDragLeft>(true);
+        EndSeenLeft drag = Ship<EndSeenLeft>(true);
         AssertDrags(drag.transform, drag.player);
+        Assert.Equal(new[] { drag.gameObject }, drag.GetTouchedGameObjs(new Vector3(720, 1260, 0)));
+        Pointer(true, 640, 1100);
+        Pointer(true, 640, 1100);
+        Pointer(false, 640, 1100);
+        Assert.Equal(TouchHandlerLeft.ScreenTouchType.TouchLong, drag.ended);
+    }
+
+    /// <summary>Keeps the touch type that the end callback received.</summary>
+    public class EndSeen : TouchDrag
+    {
+        public ScreenTouchType ended;
+
+        protected override void OnTouchEnd(Vector3 tapPosition, float duration, ScreenTouchType touchType)
+        {
+            ended = touchType;
+            base.OnTouchEnd(tapPosition, duration, touchType);
+        }
+    }
+
+    public class EndSeenLeft : TouchDragLeft
+    {
+        public ScreenTouchType ended;
+
+        protected override void OnTouchEnd(Vector3 tapPosition, float duration, ScreenTouchType touchType)
+        {
+            ended = touchType;
+            base.OnTouchEnd(tapPosition, duration, touchType);
+        }
     }
 
     static void AssertDrags(Transform ship, GamePlayer player)
@@ -397,7 +430,12 @@ public class JobTests : SceneTest
         Assert.Equal(new Vector3(10, 0, 0), panel.transform.localPosition);
         Host.Frames(30);
         Assert.Equal(new Vector3(10, 0, 0), panel.transform.localPosition);
-        Host.Frames(62);
+        move.enabled = true;
+        Host.Frames(10);
+        move.enabled = false;
+        Host.Frames(30);
+        Assert.Equal(new Vector3(10, 0, 0), panel.transform.localPosition);
+        Host.Frames(22);
         Assert.InRange(mover.transform.localPosition.y, -60, -36);
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -24,6 +25,7 @@ public abstract class SceneTest
         Constant.mute = false;
         Constant.gamePlayerSpriteChanged = false;
         Constant.barNumber = Constant.BarValue;
+        typeof(AdManager).GetField("bannerView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     /// <summary>What the game logged since the last call.</summary>
