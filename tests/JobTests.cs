@@ -4,11 +4,11 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of shared/JOBS.md, J1 to J15, run the way the game's scenes join it.</summary>
+/// <summary>One test a job of shared/JOBS.md, run the way the game's scenes join it.</summary>
 public class JobTests : SceneTest
 {
     [Fact]
-    public void J1_SplashLoadsTheMainMenuAfterOneSecond()
+    public void SplashLoadsTheMainMenuAfterOneSecond()
     {
         GameObject splash = new GameObject("Splash");
         splash.AddComponent<SplashScript>();
@@ -23,7 +23,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J2_PersistentServicesStartAndSurviveSceneLoads()
+    public void PersistentServicesStartAndSurviveSceneLoads()
     {
         GameObject state = new GameObject("GameState");
         state.AddComponent<GameState>();
@@ -67,7 +67,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J3_AdsDriveTheBannerTheInterstitialAndUpsight()
+    public void AdsDriveTheBannerTheInterstitialAndUpsight()
     {
         new GameObject("UpsightAdmanager") { tag = "UpsightManager" }.AddComponent<UpsightAdmanager>();
         new GameObject("Ad").AddComponent<Ad>();
@@ -102,7 +102,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J4_AchievementsAndLeaderboardReportOnlyWhenSignedIn()
+    public void AchievementsAndLeaderboardReportOnlyWhenSignedIn()
     {
         new GameObject("AchievementController").AddComponent<AchievementController>();
         Host.Frame();
@@ -132,7 +132,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J5_RowsScrollAndRecycleEvery160Units()
+    public void RowsScrollAndRecycleEvery160Units()
     {
         Random.seed = 5;
         BarControler bars = Rows(600);
@@ -169,7 +169,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J6_PlayerTouchingTheBottomLineEndsTheGame()
+    public void PlayerTouchingTheBottomLineEndsTheGame()
     {
         SoundManager sounds = Sounds();
         BarControler bars = new GameObject("Rows").AddComponent<BarControler>();
@@ -206,7 +206,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J7_MoveButtonReversesThePlayerUnlessPaused()
+    public void MoveButtonReversesThePlayerUnlessPaused()
     {
         GameplayController player = new GameObject("Player").AddComponent<GameplayController>();
         player.speed = 60;
@@ -224,7 +224,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J8_DragLiftsFollowsAndClampsTheShip()
+    public void DragLiftsFollowsAndClampsTheShip()
     {
         EndSeen drag = Ship<EndSeen>(true);
         AssertDrags(drag.transform, drag.player);
@@ -246,7 +246,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J8_DragLeftDoesTheSame()
+    public void DragLeftDoesTheSame()
     {
         EndSeenLeft drag = Ship<EndSeenLeft>(true);
         AssertDrags(drag.transform, drag.player);
@@ -298,7 +298,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J9_EachTouchPhaseIsLogged()
+    public void EachTouchPhaseIsLogged()
     {
         new GameObject("Touches").AddComponent<TouchDragObject>();
         Input.SetTouches(
@@ -317,7 +317,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J10_EnemyDriftsFiresFlashesAndBlowsUp()
+    public void EnemyDriftsFiresFlashesAndBlowsUp()
     {
         SoundManager sounds = Sounds();
         Prop prop = Enemy();
@@ -354,7 +354,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J11_StarDriftsDownAndGoesBelowMinusMaxY()
+    public void StarDriftsDownAndGoesBelowMinusMaxY()
     {
         Star star = new GameObject("Star").AddComponent<Star>();
         star.speed = 600;
@@ -372,7 +372,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J12_EachSoundPlaysItsSlotUnlessMuted()
+    public void EachSoundPlaysItsSlotUnlessMuted()
     {
         Assert.Equal(new[] { true, false, false, false }, PlayedBy(s => s.FiringrSound()));
         Assert.Equal(new[] { false, true, false, false }, PlayedBy(s => s.EnemyFireSound()));
@@ -400,7 +400,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J13_TweensMoveAndLoop()
+    public void TweensMoveAndLoop()
     {
         AnimatedCircle circle = new GameObject("Circle").AddComponent<AnimatedCircle>();
         circle.time = 1;
@@ -440,7 +440,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J13_RotateAndVibrationTurnOnZ()
+    public void RotateAndVibrationTurnOnZ()
     {
         UIRotate rotate = new GameObject("Rotate").AddComponent<UIRotate>();
         rotate.speed = 90;
@@ -456,7 +456,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J14_PlayerSpriteChangesOnlyWhenAsked()
+    public void PlayerSpriteChangesOnlyWhenAsked()
     {
         tk2dSprite kept = new GameObject("Player").AddComponent<tk2dSprite>();
         kept.SetSprite("scene");
@@ -471,7 +471,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J15_PauseSyncAndAnimatedText()
+    public void PauseSyncAndAnimatedText()
     {
         GamePlayer behaviour = new GameObject("Any").AddComponent<GamePlayer>();
         Assert.Null(Constant._sync(behaviour));
