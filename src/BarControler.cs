@@ -9,7 +9,7 @@ public class BarControler : MonoBehaviour
     /// The next row event fires when the parent drops below this level. Each event lowers the level
     /// by 160, so there is one event per 160 units scrolled.
     /// </summary>
-    float yValue = -160f;
+    float yValue = -BAR_HEIGHT;
     private const float MAX_SPEED = 650f;
     public PlayerParent playerParent;
     public int barMoveDistance;
@@ -75,14 +75,14 @@ public class BarControler : MonoBehaviour
         }
     }
 
-    void move(GameObject gameObject)
+    void move(GameObject opponent)
     {
 		// An opponent on the right half (world x > 0) springs to positionRight; otherwise it
 		// springs to positionLeft.
-		if (gameObject.transform.position.x > 0)
+		if (opponent.transform.position.x > 0)
 		{
-            gameObject.GetComponent<tk2dSprite>().FlipX = false;
-            iTween.MoveTo(gameObject, iTween.Hash(
+            opponent.GetComponent<tk2dSprite>().FlipX = false;
+            iTween.MoveTo(opponent, iTween.Hash(
                "position", positionRight,
                 "time", opponentMoveSpeed,
                "islocal", true,
@@ -90,8 +90,8 @@ public class BarControler : MonoBehaviour
 		}
         else
 		{
-            gameObject.GetComponent<tk2dSprite>().FlipX = true;
-            iTween.MoveTo(gameObject, iTween.Hash("position", positionLeft,
+            opponent.GetComponent<tk2dSprite>().FlipX = true;
+            iTween.MoveTo(opponent, iTween.Hash("position", positionLeft,
                "time", opponentMoveSpeed,
                "islocal", true,
                "easetype", iTween.EaseType.spring));
