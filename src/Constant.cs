@@ -9,7 +9,7 @@ public class Constant
 	public static string ScoreKey = "pScore";
 	public static string TutorialPlayed = "TutorialPlayed";
 	public static bool isPausedVar = false;
-	public static String Current_Scene = "MainMenu";
+	public static String Current_Scene = scene.Main_Menu_Scene;
 	public static int BarValue = 8;
 	/// <summary>
 	/// Bar numbering starts at BarValue (8). This is a static, so its value carries over between

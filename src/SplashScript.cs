@@ -19,6 +19,6 @@ public class SplashScript : MonoBehaviour
 
 		void loadScene ()
 		{
-				Screens.gotoScreen ("MainMenu");
+				Screens.gotoScreen (Constant.scene.Main_Menu_Scene);
 		}
 }
