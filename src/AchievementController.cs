@@ -60,8 +60,7 @@ public class AchievementController : MonoBehaviour
 		         Social.LoadAchievements(delegate(IAchievement[] achievements) {
 		             if (achievements.Length > 0) {
 		                 Debug.Log("Got " + achievements.Length + " achievement instances");
-		                 string myAchievements = "My achievements:\n";
-		                 Debug.Log(myAchievements);
+		                 Debug.Log("My achievements:\n");
 		             } else {
 		                 Debug.Log("No achievements returned");
 		             }
@@ -158,8 +157,7 @@ public class AchievementController : MonoBehaviour
 		         Social.LoadAchievements(delegate(IAchievement[] achievements) {
 		             if (achievements.Length > 0) {
 		                 Debug.Log("Got " + achievements.Length + " achievement instances");
-		                 string myAchievements = "My achievements:\n";
-		                 Debug.Log(myAchievements);
+		                 Debug.Log("My achievements:\n");
 		             } else {
 		                 Debug.Log("No achievements returned");
 		             }

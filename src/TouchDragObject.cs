@@ -51,8 +51,6 @@ public class TouchDragObject : MonoBehaviour {
 		if (Input.touchCount ==1){
 		 
 			
-			 Touch myTouch = Input.GetTouch(0);
-			Touch[] myTouches = Input.touches;
 		
 			for(int i = 0; i < Input.touchCount; i++)
 			{
