@@ -191,7 +191,7 @@ public class AdManager
     #endregion
 
 
-    #region LEADBOALT
+    #region LEADBOLT
 
     static void RequestLeadboltInterstitial ()
     {

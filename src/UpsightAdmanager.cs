@@ -19,7 +19,7 @@ public class UpsightAdmanager : MonoBehaviour {
 	public void SendContentRequest(string placement)
 	{
         Upsight.sendContentRequest(placement, true, true, null);
-		UnityEngine.Debug.Log("+++++++++++++++++++++++++++++++++++++ showing UpSight Placement : " + placement);
+		Debug.Log("+++++++++++++++++++++++++++++++++++++ showing UpSight Placement : " + placement);
 	}
 	void OnApplicationPause(bool pauseStatus)
 	{
